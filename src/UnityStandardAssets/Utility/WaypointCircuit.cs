@@ -1,0 +1,19 @@
+using UnityEngine;
+#pragma warning disable 618,649
+namespace UnityStandardAssets.Utility
+{
+    public partial class WaypointCircuit : MonoBehaviour
+    {
+        public partial struct RoutePoint
+        {
+            /// <summary>
+            /// Both vectors are stored as given, and direction is not normalized here.
+            /// </summary>
+            public RoutePoint(Vector3 position, Vector3 direction)
+            {
+                this.position = position;
+                this.direction = direction;
+            }
+        }
+    }
+}
