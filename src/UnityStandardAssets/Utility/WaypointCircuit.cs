@@ -6,6 +6,9 @@ namespace UnityStandardAssets.Utility
     {
         public partial struct RoutePoint
         {
+            public Vector3 position;
+            public Vector3 direction;
+
             /// <summary>
             /// Both vectors are stored as given, and direction is not normalized here.
             /// </summary>

@@ -9,6 +9,11 @@ namespace FluffyUnderware.Curvy.Generator
     [Serializable]
     public partial struct CGSpot
     {
+        private int m_Index;
+        private Vector3 m_Position;
+        private Quaternion m_Rotation;
+        private Vector3 m_Scale;
+
         /// <summary>
         /// Create a new CGSpot with zero values
         /// </summary>
