@@ -3,6 +3,7 @@
 using System;
 using FluffyUnderware.Curvy.Generator;
 using UnityEngine;
+using UnityEngine.Networking;
 using UnityEngine.UI;
 using UnityStandardAssets.Utility;
 
@@ -13,7 +14,7 @@ public static class Example
     public static (BikeControl Bike, Text M1, Text C1) Run(string script, bool server, int count)
     {
         Engine.Clear();
-        Network.isServer = server;
+        NetworkServer.active = server;
         var m1 = new GameObject("M1").AddComponent<Text>();
         var c1 = new GameObject("C1").AddComponent<Text>();
         var player = new GameObject("Player");

@@ -20,7 +20,7 @@ public class RacePos : NetworkBehaviour
 
     void DelayFnd()
     {
-        if (Network.isServer)
+        if (NetworkServer.active)
         {
             PlayerRankText = GameObject.FindGameObjectWithTag("M1").GetComponent<Text>();
             Debug.Log("Calling......");
@@ -34,7 +34,10 @@ public class RacePos : NetworkBehaviour
     void Update()
     {
         ClientPositionCalls();
-        PlayerRankText.text = playerPos.ToString();
+        if (PlayerRankText != null)
+        {
+            PlayerRankText.text = playerPos.ToString();
+        }
 
     }
 
@@ -68,7 +71,7 @@ public class RacePos : NetworkBehaviour
         }
         else
         {
-            pos = BikeControlScript.CheckpointCounter;
+            playerPos = pos;
         }
     }
 }

@@ -21,7 +21,7 @@ public class RacePos2 : MonoBehaviour
 
     void DelayFnd()
     {
-        if (Network.isServer)
+        if (NetworkServer.active)
         {
             PlayerRankText = GameObject.FindGameObjectWithTag("M1").GetComponent<Text>();
            

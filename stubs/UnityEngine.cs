@@ -83,11 +83,6 @@ namespace UnityEngine
         public static void Log(object message) => Console.WriteLine(message);
     }
 
-    public static class Network
-    {
-        public static bool isServer;
-    }
-
     public class GameObject
     {
         internal readonly List<MonoBehaviour> components = new List<MonoBehaviour>();
@@ -164,6 +159,11 @@ namespace UnityEngine.UI
 
 namespace UnityEngine.Networking
 {
+    public static class NetworkServer
+    {
+        public static bool active;
+    }
+
     public class NetworkBehaviour : MonoBehaviour
     {
         // The only player on this one machine is the local one.
