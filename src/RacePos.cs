@@ -66,8 +66,7 @@ public class RacePos : NetworkBehaviour
 	{
         if (isLocalPlayer)
         {
-            pos = BikeControlScript.CheckpointCounter;
-            playerPos = pos;
+            playerPos = BikeControlScript.CheckpointCounter;
         }
         else
         {
